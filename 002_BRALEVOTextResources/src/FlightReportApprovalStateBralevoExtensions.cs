@@ -1,4 +1,4 @@
-using TALRETRA.Guardian.Common.Models.FlightReport;
+using AA.Guardian.Common.Models.FlightReport;
 
 namespace BRALEVO.TextResources
 {
