@@ -4,6 +4,8 @@ using AA.Guardian.Common.Content;
 using BRALEVO.TextResources;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(BRALEVO.Common.Content.BralevoDisclaimerContentProvider))]
+
 namespace BRALEVO.Common.Content
 {
     /// <summary>
