@@ -20,14 +20,13 @@ namespace Xamarin.Forms.Stubs
 
         public bool IsInvokeRequired => false;
 
-        public OSAppTheme RequestedTheme => OSAppTheme.Unspecified;
-
-        public string RuntimePlatform => "Console";
-
         public void BeginInvokeOnMainThread(Action action) => action();
 
         public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
 
+        /// <summary>
+        /// Labels ask for their default font size; with no screen, every named size is one size.
+        /// </summary>
         public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 14;
 
         public void OpenUriAction(Uri uri)
@@ -35,6 +34,11 @@ namespace Xamarin.Forms.Stubs
             LastOpenedUri = uri;
             Console.WriteLine($"[platform] open {uri}");
         }
+
+        // Not used by this module's views.
+        public OSAppTheme RequestedTheme => throw new NotSupportedException();
+
+        public string RuntimePlatform => throw new NotSupportedException();
 
         public Ticker CreateTicker() => throw new NotSupportedException();
 
