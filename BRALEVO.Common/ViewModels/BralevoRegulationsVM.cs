@@ -47,7 +47,7 @@ namespace BRALEVO.Common.ViewModels
                 // Commercial pilots get their own list with no European-rules section appended.
                 if (FlyNowVM.CommercialFlight)
                 {
-                    return CommericalRegulations;
+                    return CommercialRegulations;
                 }
                 // RecreationalRegulations builds a fresh list on every access, so appending to it
                 // here cannot accumulate. If it became a stored field, each read would add the
@@ -84,7 +84,7 @@ namespace BRALEVO.Common.ViewModels
         /// then the drone-flight heading and subheading, then five more rules. Commercial rows take
         /// indent 1 and headings indent 0.
         /// </summary>
-        List<RegulationsWithLinks> CommericalRegulations => new List<RegulationsWithLinks>
+        List<RegulationsWithLinks> CommercialRegulations => new List<RegulationsWithLinks>
                                                             {
                                                                 GeneralRulesHeader,
                                                                 new RegulationsWithLinks()
