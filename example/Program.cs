@@ -1,5 +1,5 @@
 // Does the host app's part, and no more: sets the platform stand-in, derives the brand's settings
-// as a platform head would, and prints what the host shows for each job.
+// as a platform head would, and prints what the host shows.
 // Run: dotnet run --project example [culture], for instance nl.
 using System;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ if (args.Length > 0)
 }
 var settings = new HostSettings();
 
-Console.WriteLine("== 1. Brand settings");
+Console.WriteLine("== Brand settings");
 Console.WriteLine($"{settings.AppName} ({settings.BundleId}), variant {settings.AppVariant}");
 Console.WriteLine($"Create flight button: {settings.CreateFlightButtonLabel}");
 Console.WriteLine($"Flight plan: {settings.FlightPlanName}; reports: {settings.FlightReportsName}; report details: {settings.FlightReportDetailsName}");
@@ -35,20 +35,20 @@ foreach (var declaration in settings.SubmitFlightDeclarations)
 }
 Console.WriteLine($"Filter off colour: {settings.FilterOffDefaultColor}");
 
-Console.WriteLine("== 2. Environments");
+Console.WriteLine("== Environments");
 foreach (var environment in EnvironmentSettings.AvailableEnvironments)
 {
     Console.WriteLine($"{environment.Key}: {environment.Value.ServiceUrl}");
 }
 
-Console.WriteLine("== 3. Menus");
+Console.WriteLine("== Menus");
 foreach (var entry in settings.ExternalResources.Concat(settings.ExternalAbout))
 {
     Console.WriteLine($"{entry.Name}:");
     entry.Command.Execute(null);
 }
 
-Console.WriteLine("== 4. Regulations view");
+Console.WriteLine("== Regulations view");
 var flyNow = new FlyNowVMV2();
 var regulations = settings.CreateFlightReportRegulationsPage;
 regulations.BindingContext = flyNow;
@@ -65,7 +65,7 @@ var tap = (TapGestureRecognizer)linkSpan.GestureRecognizers[0];
 Console.WriteLine($"Tapping {linkSpan.Text}:");
 tap.Command.Execute(tap.CommandParameter);
 
-Console.WriteLine("== 5. Disclaimer");
+Console.WriteLine("== Disclaimer");
 var disclaimerItems = new List<View>();
 DependencyService.Get<IDisclaimerContentProvider>().PopulateDisclaimerItems(disclaimerItems);
 var disclaimerLayout = new StackLayout();
@@ -79,7 +79,7 @@ var button = disclaimerItems.OfType<Button>().Single();
 Console.WriteLine($"[{button.Text}] (style Info: background {button.BackgroundColor.ToHex()})");
 button.Command.Execute(null);
 
-Console.WriteLine("== 6. Approval states");
+Console.WriteLine("== Approval states");
 foreach (FlightReportApprovalState state in Enum.GetValues(typeof(FlightReportApprovalState)))
 {
     Console.WriteLine($"{state}: {settings.ApprovalStateLocalizationOverride(state)}");

@@ -47,7 +47,7 @@ namespace BRALEVO.Tests
             => row.Children.OfType<Label>().Skip(1).Single(label => label.IsVisible).FormattedText.Spans;
     }
 
-    public class JobTests : PlatformTest
+    public class BrandModuleTests : PlatformTest
     {
         [Fact]
         public void BrandSettingsComeFromTheTextResources()
